@@ -26,6 +26,8 @@ public class Movement : MonoBehaviour
     private bool isJumpPressed;
     private bool isDoubleJumpPressed;
     private bool isGrounded;
+    private bool isMoving;
+    private int floorContacts;
     #endregion
 
     #region Const Value
@@ -48,6 +50,7 @@ public class Movement : MonoBehaviour
     {
         if (collision.gameObject.CompareTag(floorTag))
         {
+            floorContacts++;
             isGrounded = true;
             hasDoubleJump = true;
             isDoubleJumpPressed = false;
@@ -55,13 +58,13 @@ public class Movement : MonoBehaviour
     }
 
     /// <summary>
-    /// Leaving any floor-tagged collider clears grounding, even if another floor is still touching.
+    /// Leaving a floor-tagged collider clears grounding only when no other floor is still touching.
     /// </summary>
     private void OnCollisionExit2D(Collision2D collision)
     {
         if (collision.gameObject.CompareTag(floorTag))
         {
-            isGrounded = false;
+            isGrounded = --floorContacts > 0;
         }
     }
 
@@ -91,10 +94,12 @@ public class Movement : MonoBehaviour
         if (Input.GetKey(right) || Input.GetKey(altRight) || Input.GetKey(left) || Input.GetKey(altLeft))
         {
             rb.velocity = new Vector2(inputX * speed, rb.velocity.y);
+            isMoving = true;
         }
-        else if (Input.GetKeyUp(right) || Input.GetKeyUp(altRight) || Input.GetKeyUp(left) || Input.GetKeyUp(altLeft))
+        else if (isMoving)
         {
             rb.velocity = new Vector2(0, rb.velocity.y); //vel(x) = 0
+            isMoving = false;
         }
     }
     private void Start()
@@ -106,9 +111,7 @@ public class Movement : MonoBehaviour
 
     private void Update()
     {
-        // GetKeyDown is true for one frame, but FixedUpdate may run zero or several times per
-        // frame, so a press can be missed or applied twice.
-        isJumpPressed = Input.GetKeyDown(jumpKey);
+        isJumpPressed |= Input.GetKeyDown(jumpKey);
         if (!isGrounded)
         {
             // Set whenever airborne, so any jump press in the air qualifies as a double jump.
@@ -127,6 +130,7 @@ public class Movement : MonoBehaviour
         if (isJumpPressed)
         {
             Jump();
+            isJumpPressed = false;
         }
         else
         {

@@ -19,6 +19,7 @@ public class MovementTests
     public void DirectionKeysRunAndLettingGoStops()
     {
         Assert.Equal(new[] { "-10.00", "0.00", "-10.00", "10.00", "0.00", "10.00" }, Run("A\n\nLeftArrow\nD\n\nRightArrow\n", 2));
+        Assert.Equal("0.00", Run("D\nSpace\n\n", 2)[2]);
     }
 
     [Fact]
