@@ -24,7 +24,7 @@ public class Movement : MonoBehaviour
     #region Logical Value
     private bool hasDoubleJump;
     private bool isJumpPressed;
-    private bool isDoubleJumpPressed;
+    private bool isMidAir;
     private bool isGrounded;
     private bool isMoving;
     private int floorContacts;
@@ -53,7 +53,7 @@ public class Movement : MonoBehaviour
             floorContacts++;
             isGrounded = true;
             hasDoubleJump = true;
-            isDoubleJumpPressed = false;
+            isMidAir = false;
         }
     }
 
@@ -76,7 +76,7 @@ public class Movement : MonoBehaviour
         }
         else
         {
-            if (isDoubleJumpPressed && DoubleJump && hasDoubleJump)
+            if (isMidAir && DoubleJump && hasDoubleJump)
             {
                 // Zeroing vertical velocity first makes the second jump the same height whether
                 // falling or rising.
@@ -115,7 +115,7 @@ public class Movement : MonoBehaviour
         if (!isGrounded)
         {
             // Set whenever airborne, so any jump press in the air qualifies as a double jump.
-            isDoubleJumpPressed = true;
+            isMidAir = true;
         }
         if (Input.GetKeyUp(jumpKey))
         {
